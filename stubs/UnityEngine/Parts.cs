@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Immutable;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -55,6 +56,8 @@ namespace UnityEngine
         ImmutableDictionary<string, bool> flags = ImmutableDictionary<string, bool>.Empty;
         public void SetBool(string name, bool value) { flags = flags.SetItem(name, value); }
         public bool GetBool(string name) => flags.TryGetValue(name, out var value) && value;
+        /// <summary>The flags that are set, for the host's screen.</summary>
+        public IEnumerable<string> setFlags => flags.Where(f => f.Value).Select(f => f.Key).OrderBy(f => f);
     }
 
     public class AudioClip : Object
