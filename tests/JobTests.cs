@@ -27,6 +27,7 @@ public class JobTests : Play
         StartLevel("Level1");
         Do("click Bohater jump", "click AudioWin winAudio");
         Assert.Contains("sound jump at volume 0", Printed);
+        Assert.Equal(0, Get<AudioSource>("BohaterAudio").volume);
         Assert.Contains("sound win cry at volume 1", Printed);
         Do("load 0", "click Ui SetSoundOn", "wait 0.02");
         Assert.False(Get<AudioSource>("Music").paused);
@@ -185,8 +186,10 @@ public class JobTests : Play
         Assert.Equal((turn + 4) % 360, GameObject.Find("Tumbleweed").transform.eulerAngles.z);
         Do("wait 14");
         Assert.InRange(At("Background1").x, -20, 20);
-        Assert.NotNull(GameObject.Find("Mountain(Clone)"));
-        Assert.NotNull(GameObject.Find("Tree(Clone)"));
+        Assert.Equal(20, System.Math.Abs(At("Background1").x - At("Background2").x), 1);
+        var decorations = Engine.Objects.Where(o => o.name is "Mountain(Clone)" or "Tree(Clone)").ToList();
+        Assert.Equal(2, decorations.Count);
+        Assert.NotEqual(decorations[0].name, decorations[1].name);
         Assert.DoesNotContain(Engine.Objects, o => o.GetComponent<kasownik>() != null && o.transform.position.x < -61);
     }
 
@@ -287,6 +290,7 @@ public class JobTests : Play
     {
         StartLevel("Level2");
         Do("trigger Bohater Star1", "trigger Bohater Diament1", "wait 0.02");
+        Assert.True(Manager.szybkoscPrzeszkod >= 20);
         foreach (var name in new[] { "Przeszkoda", "Szubienica", "Trampolina", "Bomba", "Dol" })
             Do($"leave {name}(Clone) Meta");
         Do("wait 0.1");
