@@ -291,8 +291,7 @@ public class JobTests : Play
         StartLevel("Level2");
         Do("trigger Bohater Star1", "trigger Bohater Diament1", "wait 0.02");
         Assert.True(Manager.szybkoscPrzeszkod >= 20);
-        foreach (var name in new[] { "Przeszkoda", "Szubienica", "Trampolina", "Bomba", "Dol" })
-            Do($"leave {name}(Clone) Meta");
+        LeaveFinish();
         Do("wait 0.1");
         Assert.Equal((2, 1), (PlayerPrefs.GetInt("level3"), PlayerPrefs.GetInt("level4")));
         Assert.Equal(10, Get<Rigidbody2D>("Bohater").velocity.x);

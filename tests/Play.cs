@@ -32,6 +32,13 @@ public abstract class Play
         Do("load " + scene, "wait 0.1", "click MissionPopUp exitPopUP", "wait 2.5");
     }
 
+    /// <summary>Every spawned obstacle leaves the finish trigger; a name not spawned is reported.</summary>
+    protected static void LeaveFinish()
+    {
+        foreach (var name in new[] { "Przeszkoda", "Szubienica", "Trampolina", "Bomba", "Dol" })
+            Do($"leave {name}(Clone) Meta");
+    }
+
     protected static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
 
     protected static string TextOf(string name) => Get<Text>(name).text;

@@ -32,8 +32,7 @@ public class RuleTests : Play
         StartLevel(scene);
         foreach (var pickup in pickups) Do("trigger Bohater " + pickup);
         Do("wait 0.02");
-        foreach (var name in new[] { "Przeszkoda", "Szubienica", "Trampolina", "Bomba", "Dol" })
-            Do($"leave {name}(Clone) Meta");
+        LeaveFinish();
         Do("wait 4.2");
     }
 
