@@ -270,7 +270,7 @@ namespace UnityEngine
             foreach (var script in Scripts())
                 if (script.started && script.gameObject.inScene) Invoke(script, "Update");
             foreach (var coroutine in coroutines.ToList())
-                if (coroutine.frame < frame && clock >= coroutine.until - 1e-6 && coroutines.Contains(coroutine))
+                if (coroutine.frame < frame && clock >= coroutine.until - 1e-6)
                     Step(coroutine);
             Flush();
         }

@@ -156,7 +156,6 @@ namespace UnityEngine.SceneManagement
             if (pending is not int index) return;
             pending = null;
             foreach (var gameObject in Engine.objects.ToArray()) Engine.Leave(gameObject);
-            Engine.coroutines.Clear();
             active = new Scene { name = scenes[index].name, buildIndex = index };
             scenes[index].build();
         }
