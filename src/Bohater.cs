@@ -42,8 +42,12 @@ public class Bohater : MonoBehaviour
 	  	{
 		  	
 		  	lvlMg.szybkoscPlanszy = 0;
-		  	anim.SetBool("trup", true);
-		  	StartCoroutine(odliczanie());
+		  	// The countdown starts once, on the first frame of the landed death.
+		  	if(anim.GetBool("trup") == false)
+		  	{
+		  		anim.SetBool("trup", true);
+		  		StartCoroutine(odliczanie());
+		  	}
 		  	
 		  	if(collMiecz.enabled == true)
 		  	{

@@ -283,6 +283,8 @@ public class JobTests : Play
         Assert.Contains("sound smierc", Printed);
         Assert.Equal("YOU LOST", TextOf("EndHeading"));
         Assert.Null(GameObject.Find("Score"));
+        Do("click LevelManager powrotDoMenu", "click PopUpWarning ClosePopUp", "wait 0.1");
+        Assert.Single(Printed.Split('\n'), l => l.StartsWith("sound smierc"));
     }
 
     [Fact]
