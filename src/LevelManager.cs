@@ -47,6 +47,7 @@ public class LevelManager : MonoBehaviour
     private float timer = 0f;
     public bool stopGame;
     public bool winGame;
+    private bool wygrana;
 
     private pasZmina zmianaDanna;
     private pasekPrzesowny pasekZycia;
@@ -125,9 +126,15 @@ public class LevelManager : MonoBehaviour
             szybkoscPrzeszkod = 10000000;
             // The win is shown only after every obstacle already spawned has left the trigger, so
             // none remains on screen.
-            if (pojedynczaPrzeszkoda.przeszkodyFree)
+            if (pojedynczaPrzeszkoda.przeszkodyFree && !wygrana)
             {
+                wygrana = true;
                 GameWon();
+            }
+            else if (wygrana)
+            {
+                // A hero still in the air at the win runs off once he has landed.
+                boh.bieg();
             }
         }
         

@@ -304,7 +304,7 @@ public class JobTests : Play
         Assert.Contains("sound win at volume", Printed);
         Assert.Equal("Yellow", TextOf("BeltName"));
         Assert.Equal(1, PlayerPrefs.GetInt("Dann"));
-        Do("click BeltPopUp exitPopUP");
+        Do("click BeltPopUp exitPopUP", "click LevelManager powrotDoMenu", "click PopUpWarning ClosePopUp", "wait 0.1");
         Assert.False(Get<Canvas>("BeltPopUp").enabled);
         Do("load Level2", "wait 0.02");
         Assert.Equal((Color)new Color32(241, 249, 0, 255), Get<SpriteRenderer>("Pas").color);
