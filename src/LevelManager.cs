@@ -257,7 +257,7 @@ public class LevelManager : MonoBehaviour
 
     public void restart()
     {
-        SceneManager.LoadScene("Level1");
+        SceneManager.LoadScene(levelIndex);
         Time.timeScale = 1;
        sterowaniePanel.enabled = true;
     }

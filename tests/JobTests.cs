@@ -329,8 +329,8 @@ public class JobTests : Play
         Assert.False(Get<Canvas>("ControlPanel").enabled || Get<Canvas>("BeltPopUp").enabled);
         Do("click LevelManager powrotDoMenu", "click PopUpWarning ConfirmPopUP");
         Assert.Equal(("LevelChange", 1f), (SceneManager.GetActiveScene().name, Time.timeScale));
-        Do("load Level2", "wait 0.02", "click LevelManager restart");
-        Assert.Equal("Level1", SceneManager.GetActiveScene().name);
+        Do("load Level2", "wait 0.02", "click LevelManager restart", "wait 0.02");
+        Assert.Equal("Level2", SceneManager.GetActiveScene().name);
         Do("click LevelManager przyciskPowrotMenu");
         Assert.Equal("LevelChange", SceneManager.GetActiveScene().name);
     }
