@@ -33,21 +33,20 @@ public class SaveLoad
     /// <summary>
     /// Loads the default SaveData from the file path
     /// </summary>
-    public static void Load()
+    public static SaveData Load()
     {
-        Load(currentFilePath);
+        return Load(currentFilePath);
     }
 
     /// <summary>
     /// Loads SaveData from the specified filepath
     /// </summary>
-    public static void Load(string filePath)
+    public static SaveData Load(string filePath)
     {
         SaveData data = new SaveData(); //Create a new instance of SaveData to load the data to
 
-        // The loaded object is only kept in a local variable, so it is dropped once the method
-        // returns.
         data = JsonUtility.FromJson<SaveData>(File.ReadAllText(filePath)); //Read and deserialize the object
+        return data;
     }
 }
 

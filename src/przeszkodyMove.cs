@@ -134,8 +134,8 @@ public class przeszkodyMove : MonoBehaviour
 
 public class SaveData : System.Runtime.Serialization.ISerializable
 { //Required by the ISerializable class to be serialized
-    public int levelReached = 3;
-    public float score = 42.0f;
+    public int levelReached;
+    public float score;
     public bool foundGem1;
 
     public struct level
