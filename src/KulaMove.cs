@@ -42,8 +42,7 @@ public class KulaMove : MonoBehaviour
         anim = GetComponent<Animator>();
         coll = GetComponent<Collider2D>();
 		iloscPunktow = punkty.Length;
-		// FindObjectOfType returns whichever active BoxCollider2D it finds first in the scene.
-		boxCol = FindObjectOfType<BoxCollider2D>();
+		boxCol = GetComponent<BoxCollider2D>();
     }
 
     // Update is called once per frame

@@ -247,6 +247,7 @@ public class JobTests : Play
         var loose = Engine.Objects.Count(o => o.GetComponent<kosc>() != null && o.transform.parent == null);
         Do("trigger Miecz Kula(Clone)");
         Assert.Null(GameObject.Find("Kula(Clone)"));
+        Assert.True(Get<BoxCollider2D>("Background1").enabled);
         Assert.Equal(loose + 1, Engine.Objects.Count(o => o.GetComponent<kosc>() != null && o.transform.parent == null));
     }
 
