@@ -84,7 +84,7 @@ public class Bohater : MonoBehaviour
  	 	{
 			// A launcher gives 1.5 times the normal jump speed.
 			rgb.velocity = new Vector2(rgb.velocity.x, jumpH * 1.5f);
-			anim.SetBool("naZiemi", true);
+			anim.SetBool("naZiemi", false);
  	 		 naZiemi = false;
 			}
 	}

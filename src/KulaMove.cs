@@ -108,6 +108,7 @@ public class KulaMove : MonoBehaviour
 			    kolorTla.Wybuch();
 				anim.SetBool("wybuchWielki", true);
 				boh.setTrup(true);
+				firstShot = true;
 				StartCoroutine(Odliczanie());
 				return;
 		    }

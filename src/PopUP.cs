@@ -161,8 +161,7 @@ public class PopUP : MonoBehaviour
         {
             dann.text = "Brown";
             popUpDann.GetComponent<Canvas>().enabled = true;
-            // This colour's alpha is 56 of 255, so the belt shows as mostly transparent.
-            pas.GetComponent<Image>().color = new Color32(00, 50, 100, 56);
+            pas.GetComponent<Image>().color = new Color32(100, 050, 000, 255);
         }
 
         else if (numberDan == 6)

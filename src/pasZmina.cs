@@ -92,7 +92,7 @@ public class pasZmina : MonoBehaviour
 
         else if (dann == 5)
         {
-            pas.color = new Color32(00, 50, 100, 56);
+            pas.color = new Color32(100, 050, 000, 255);
         }
         else if (dann == 6)
         {
