@@ -126,15 +126,15 @@ public class LevelManager : MonoBehaviour
             szybkoscPrzeszkod = 10000000;
             // The win is shown only after every obstacle already spawned has left the trigger, so
             // none remains on screen.
-            if (pojedynczaPrzeszkoda.przeszkodyFree && !wygrana)
-            {
-                wygrana = true;
-                GameWon();
-            }
-            else if (wygrana)
+            if (wygrana)
             {
                 // A hero still in the air at the win runs off once he has landed.
                 boh.bieg();
+            }
+            else if (pojedynczaPrzeszkoda.przeszkodyFree)
+            {
+                wygrana = true;
+                GameWon();
             }
         }
         
