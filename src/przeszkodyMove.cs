@@ -19,7 +19,7 @@ public class przeszkodyMove : MonoBehaviour
 
     public float nextSpawn = 0f;
     public float spawnRate = 5f;
-    private float positionX;
+    private float positionY;
     private float szybkoscPlanszy;
     private int przejsciowy;
     private int kolejka = 0;
@@ -68,8 +68,8 @@ public class przeszkodyMove : MonoBehaviour
             ktoryObiekt = Random.Range(0, przeszkodyLosowanie);
             nextSpawn = Time.time + spawnRate;
             // The prefab's own y is used as the height; every obstacle appears at x 40.
-            positionX = przeszkoda[ktoryObiekt].transform.position.y;
-            position = new Vector2(40, positionX);
+            positionY = przeszkoda[ktoryObiekt].transform.position.y;
+            position = new Vector2(40, positionY);
             Instantiate(przeszkoda[ktoryObiekt], position, Quaternion.identity, przeszkodaZakladka.transform);
             // Swap-remove: the chosen slot takes the last unused prefab and the pool shrinks, so
             // picks within a round never repeat.
