@@ -90,10 +90,9 @@ public class KulaMove : MonoBehaviour
 	
 	private int PunktyLosowanie()
 	{
-		int ilosc;
 		// The integer Random.Range excludes the maximum. An empty punkty array makes the spawn
 		// fail.
-		return ilosc = Random.Range(0, iloscPunktow);
+		return Random.Range(0, iloscPunktow);
 		}
     private void OnTriggerEnter2D(Collider2D col)
     {

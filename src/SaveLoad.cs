@@ -43,10 +43,7 @@ public class SaveLoad
     /// </summary>
     public static SaveData Load(string filePath)
     {
-        SaveData data = new SaveData(); //Create a new instance of SaveData to load the data to
-
-        data = JsonUtility.FromJson<SaveData>(File.ReadAllText(filePath)); //Read and deserialize the object
-        return data;
+        return JsonUtility.FromJson<SaveData>(File.ReadAllText(filePath)); //Read and deserialize the object
     }
 }
 

@@ -101,8 +101,7 @@ public class przeszkodyMove : MonoBehaviour
     /// </summary>
     public int ktoryNumer(int ilePrzeszkod)
     {
-        int tempNum;
-        tempNum = Random.Range(0, ilePrzeszkod);
+        int tempNum = Random.Range(0, ilePrzeszkod);
         if (tempNum != ostatniPunkt || ilePrzeszkod <= 1)
         {
             ostatniPunkt = tempNum;
