@@ -10,7 +10,7 @@ public class kosc : MonoBehaviour
     /// <summary>
     /// Latches after the first pickup so one item never scores twice.
     /// </summary>
-    private bool ilosc;
+    private bool zebrany;
 	
     // Start is called before the first frame update
     void Start()
@@ -26,35 +26,35 @@ public class kosc : MonoBehaviour
 	    // Reacts to the hero and to objects tagged punkty.
 	    if(col.tag == "bohater" | col.tag == "punkty")
 	    {
-		    if(tag == "Star" && ilosc == false)
+		    if(tag == "Star" && zebrany == false)
 		    {
 			    bohAudio.starAudio();
 			    anim.SetBool("Wybuch", true);
 				// Star gives 1 point, kociolek 2 and diamenty 3. Woda restores life to 100 instead
 				// of scoring.
 				lvlMg.dodajPunkt(1);
-				ilosc = true;
+				zebrany = true;
 		    }
-		    if(tag == "kociolek" && ilosc == false)
+		    if(tag == "kociolek" && zebrany == false)
 		    {
 			    bohAudio.coinAudio();
 			    anim.SetBool("Wybuch", true);
 				lvlMg.dodajPunkt(2);
-				ilosc = true;	
+				zebrany = true;	
 		    }
-		    	if(tag == "diamenty" && ilosc == false)
+		    	if(tag == "diamenty" && zebrany == false)
 		    {
 			    bohAudio.diamentAudio();
 			    anim.SetBool("Wybuch", true);
 				lvlMg.dodajPunkt(3);
-				ilosc = true;
+				zebrany = true;
 		    }
-		    	if(tag == "woda" && ilosc == false)
+		    	if(tag == "woda" && zebrany == false)
 		    {
 			    bohAudio.diamentAudio();
 			    anim.SetBool("Wybuch", true);
 				pasekZycia.obecneZycie = 100;
-				ilosc = true;
+				zebrany = true;
 		    }
 		    
 	    }
