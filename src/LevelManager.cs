@@ -79,7 +79,7 @@ public class LevelManager : MonoBehaviour
         moveScene = FindObjectOfType<moveBG>();
 
         // With targets of 5 stars and 0 cauldrons this shows "0 / 5" and "0/0".
-        star.text = 0 + " / " + ileGwiazdek;
+        star.text = punktyStar + " / " + ileGwiazdek;
         kociolek.text = punktyKociolek + "/" + ileKociol;
         diamenty.text = punktyDiamenty + "/" + ileDiamenty;
 
